@@ -21,4 +21,17 @@ public class convertPlayerprefsArrayToPlayerprefsString : MonoBehaviour
     /// The target playerprefs string. combined playerprefs string with items seperated by a /
     /// </summary>
     public string targetPlayerprefsString = "ThemaKlaar";
+
+    /// <summary>
+    /// Joins the values of the keys playerprefsArrayString + 0 to sizeOfplayerprefsArrayString - 1 with a / between them, and saves them to targetPlayerprefsString
+    /// </summary>
+    void Awake()
+    {
+        string[] items = new string[sizeOfplayerprefsArrayString];
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i] = PlayerPrefs.GetString(playerprefsArrayString + i);
+        }
+        PlayerPrefs.SetString(targetPlayerprefsString, string.Join("/", items));
+    }
 }
