@@ -23,23 +23,23 @@ public class SnakeScript : MonoBehaviour
     {
         dir = "w";
         // Setting the counter to the limit makes the next FixedUpdate move at once instead of
-        // waiting a full tick.
-        TicTime = TicTimeLimit;
+        // waiting a full tick; not while paused, where the limit is the pause's.
+        if (!pause) TicTime = TicTimeLimit;
     }
     public void InputRight()
     {
         dir = "d";
-        TicTime = TicTimeLimit;
+        if (!pause) TicTime = TicTimeLimit;
     }
     public void InputLeft()
     {
         dir = "a";
-        TicTime = TicTimeLimit;
+        if (!pause) TicTime = TicTimeLimit;
     }
     public void InputDown()
     {
         dir = "s";
-        TicTime = TicTimeLimit;
+        if (!pause) TicTime = TicTimeLimit;
     }
     public void appendToSnake()
     {

@@ -29,6 +29,7 @@ public class SnakeTests : Scene
         Assert.Equal(new Vector3(1, 0, 1), snake.Snake[0].transform.position);
 
         snake.pauseSwitch();
+        snake.InputRight();
         Frames(20);
         Assert.Equal(new Vector3(2, 0, 1), snakeObject.transform.position);
         snake.pauseSwitch();
