@@ -30,7 +30,7 @@ public class retrieveAndSaveTrofee : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        // Read once in Awake, so trophies saved after that are overwritten by the next saveData.
+        // Read again in saveData, so trophies saved after Awake are kept.
         loadedString = PlayerPrefs.GetString(trofeesString);
     }
 
@@ -39,9 +39,11 @@ public class retrieveAndSaveTrofee : MonoBehaviour
     /// </summary>
     public void saveData()
     {
+        loadedString = PlayerPrefs.GetString(trofeesString);
         // Appends "/n", giving a "/3/5" style string with a leading '/' that the trophy count
-        // relies on; the same number can be added twice.
-        PlayerPrefs.SetString("Trofeeen", loadedString + '/' + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt);
+        // relies on; the flag check keeps the same number from being added twice.
+        if (PlayerPrefs.GetString("Trofeeen" + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt) != "1")
+            PlayerPrefs.SetString("Trofeeen", loadedString + '/' + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt);
         // The key is fixed to "Trofeeen" here, ignoring trofeesString.
         PlayerPrefs.SetString("Trofeeen" + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt, "1");
     }

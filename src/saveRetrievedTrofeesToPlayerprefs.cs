@@ -30,7 +30,7 @@ public class saveRetrievedTrofeesToPlayerprefs : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		// Read in Awake before Start appends, so each scene load adds exactly one trophy entry.
+		// Read in Awake before Start appends, so Start adds to the trophies saved so far.
 		loadedString = PlayerPrefs.GetString(trofeesString);
 	}
 
@@ -39,9 +39,10 @@ public class saveRetrievedTrofeesToPlayerprefs : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		// Runs on every Start, so reloading the scene appends the same trophy again;
-		// trofeeNumberHolder's Awake must have set playerprefsInt first.
-		PlayerPrefs.SetString("Trofeeen", loadedString + '/' + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt);
+		// Runs on every Start; the flag check keeps a reloaded scene from appending the same trophy
+		// again. trofeeNumberHolder's Awake must have set playerprefsInt first.
+		if (PlayerPrefs.GetString("Trofeeen" + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt) != "1")
+			PlayerPrefs.SetString("Trofeeen", loadedString + '/' + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt);
 		// Flags the single trophy so per-trophy images can check it.
 		PlayerPrefs.SetString("Trofeeen" + trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt>().playerprefsInt, "1");
 	}

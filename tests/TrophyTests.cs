@@ -65,13 +65,20 @@ public class TrophyTests : Scene
         PlayerPrefs.SetString("Trofeeen", "/1");
         var holder = TrophyHolder(3);
         var saver = Add<retrieveAndSaveTrofee>(new GameObject("Save"), s => s.trofeeNumberHolder = holder);
+        var other = Add<retrieveAndSaveTrofee>(new GameObject("Save"), s => s.trofeeNumberHolder = TrophyHolder(4));
         saver.saveData();
-        Assert.Equal("/1/3", PlayerPrefs.GetString("Trofeeen"));
+        other.saveData();
+        saver.saveData();
+        Assert.Equal("/1/3/4", PlayerPrefs.GetString("Trofeeen"));
         Assert.Equal("1", PlayerPrefs.GetString("Trofeeen3"));
 
-        Add<saveRetrievedTrofeesToPlayerprefs>(new GameObject("SaveOnStart"), s => s.trofeeNumberHolder = TrophyHolder(5));
-        Engine.Frame();
-        Assert.Equal("/1/3/5", PlayerPrefs.GetString("Trofeeen"));
+        // The scene that saves on Start, loaded twice.
+        for (int load = 0; load < 2; load++)
+        {
+            Add<saveRetrievedTrofeesToPlayerprefs>(new GameObject("SaveOnStart"), s => s.trofeeNumberHolder = TrophyHolder(5));
+            Engine.Frame();
+        }
+        Assert.Equal("/1/3/4/5", PlayerPrefs.GetString("Trofeeen"));
         Assert.Equal("1", PlayerPrefs.GetString("Trofeeen5"));
     }
 
