@@ -19,10 +19,12 @@ public class downloadBustijdenOnEnable : MonoBehaviour {
 			WWW itemsData = new WWW(bustijdenURL); 
 			yield return itemsData; 
 			string itemsDataString = itemsData.text; 
-			// Overwrites the saved file with the response text.
-			using (StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/" + saveFile))
-			{
-				writer.Write(itemsData.text);
+			// Overwrites the saved file with the response text, unless the download failed.
+			if(string.IsNullOrEmpty(itemsData.error)){
+				using (StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/" + saveFile))
+				{
+					writer.Write(itemsData.text);
+				}
 			}
 		}
 		if(volgendInstallatieOnderdeel != null){

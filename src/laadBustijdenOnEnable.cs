@@ -9,8 +9,9 @@ public class laadBustijdenOnEnable : MonoBehaviour {
 
 	void OnEnable () {
 
-		if (File.Exists(Application.persistentDataPath + "/" + saveFile))
+		if (!File.Exists(Application.persistentDataPath + "/" + saveFile))
 		{
+			return;
 		}
 
 		GetComponent<Text>().text = string.Empty;

@@ -81,10 +81,13 @@ public class testInternetConnectie : MonoBehaviour
             currentTimer = currentTimer  - Time.deltaTime;
             if (currentTimer <= 0)
             {
-                // Throws if either offline text is unassigned; unlike the coroutine path, the
-                // register button stays active here.
+                // Cleared here so the fallback runs once.
+                internetCheck = false;
+                // Throws if an offline text or the register button is unassigned, as on the
+                // coroutine's offline path.
                 offlineText.SetActive(true);
                 offlineText2.SetActive(true);
+                registrerenButton.SetActive(false);
 
                 if (volgendInstallatieOnderdeel != null)
                 {
@@ -101,8 +104,6 @@ public class testInternetConnectie : MonoBehaviour
                 }
                 print("1");
             }
-            // internetCheck stays true unless the coroutine clears it, so this block repeats while
-            // no loading bar turns the object off.
             return;
         }
     }
@@ -146,7 +147,6 @@ public class testInternetConnectie : MonoBehaviour
         {
             offlineText.SetActive(true);
             offlineText2.SetActive(true);
-            // Only this path hides the register button.
             registrerenButton.SetActive(false);
 
             if (volgendInstallatieOnderdeel != null)

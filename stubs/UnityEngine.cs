@@ -323,23 +323,27 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient();
         readonly Task<byte[]> body;
+        string failure;
 
         public WWW(string url) { body = Fetch(() => client.GetAsync(url)); }
         public WWW(string url, WWWForm form) { body = Fetch(() => client.PostAsync(url, new FormUrlEncodedContent(form.fields))); }
 
-        static async Task<byte[]> Fetch(Func<Task<HttpResponseMessage>> send)
+        async Task<byte[]> Fetch(Func<Task<HttpResponseMessage>> send)
         {
             try
             {
                 using var response = await send();
+                if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
                 return await response.Content.ReadAsByteArrayAsync();
             }
-            catch (Exception) { return new byte[0]; }
+            catch (Exception e) { failure = e.Message; return new byte[0]; }
         }
 
         public bool isDone => body.IsCompleted;
         public string text => isDone ? Encoding.UTF8.GetString(body.Result) : "";
         public int bytesDownloaded => isDone ? body.Result.Length : 0;
+        /// <summary>Why the request failed, or null while it runs and when it succeeded.</summary>
+        public string error => isDone ? failure : null;
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

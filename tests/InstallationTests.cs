@@ -72,13 +72,13 @@ public class InstallationTests : Scene, IDisposable
         Assert.True(next.activeSelf);
         Assert.Equal(1, Bar);
 
-        // No answer within timerStart: offline texts too, but the register button stays.
+        // No answer within timerStart: the offline texts show and the register button hides too.
         offlineText.SetActive(false);
         var slow = InternetCheck(closedPort, 0.02f, out var buttonAfterTimer);
         Engine.Frame();
         Assert.False(slow.activeSelf);
         Assert.True(offlineText.activeSelf);
-        Assert.True(buttonAfterTimer.activeSelf);
+        Assert.False(buttonAfterTimer.activeSelf);
         Assert.Equal(2, Bar);
     }
 
@@ -102,11 +102,22 @@ public class InstallationTests : Scene, IDisposable
         RunUntilDone(offline);
         Assert.Equal("Lijn 5/08:15\nLijn 12/12:10/12:40", File.ReadAllText(Path.Combine(dataPath, "bustijden.drarovio")));
         Assert.Equal(2, Bar);
+
+        // A failed download keeps the saved bus times too.
+        server.Dispose();
+        offlineText.SetActive(false);
+        var failed = new GameObject("DownloadBustijden");
+        Download(failed);
+        RunUntilDone(failed);
+        Assert.Equal("Lijn 5/08:15\nLijn 12/12:10/12:40", File.ReadAllText(Path.Combine(dataPath, "bustijden.drarovio")));
     }
 
     [Fact]
     public void SavedBusTimesAreShownOnePiecePerLine()
     {
+        var none = Add<laadBustijdenOnEnable>(new GameObject("Bustijden"), l => l.GetComponent<Text>().text = "Geen bustijden");
+        Assert.Equal("Geen bustijden", none.GetComponent<Text>().text);
+
         File.WriteAllText(Path.Combine(dataPath, "bustijden.drarovio"), "Lijn 5/08:15\nLijn 12/12:10");
         var shown = new GameObject("Bustijden");
         shown.AddComponent<laadBustijdenOnEnable>();
