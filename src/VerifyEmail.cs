@@ -29,9 +29,8 @@ public class VerifyEmail : MonoBehaviour
     /// </param>
     public void VerifyEmailAddress(string address)
     {
-        // Only the first '@' is checked; Dot is computed but not used by the checks below.
+        // Only the first '@' is checked.
         int At = address.IndexOf("@");
-        int Dot = address.IndexOf(".");
 
 
         //When there is no mail, show error text

@@ -18,7 +18,6 @@ public class downloadBustijdenOnEnable : MonoBehaviour {
 		if(!offlineText.activeSelf){
 			WWW itemsData = new WWW(bustijdenURL); 
 			yield return itemsData; 
-			string itemsDataString = itemsData.text; 
 			// Overwrites the saved file with the response text, unless the download failed.
 			if(string.IsNullOrEmpty(itemsData.error)){
 				using (StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/" + saveFile))
