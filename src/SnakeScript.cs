@@ -43,15 +43,15 @@ public class SnakeScript : MonoBehaviour
     }
     public void appendToSnake()
     {
-        GameObject temp = Instantiate(bodyPart);
+        GameObject newBodyPart = Instantiate(bodyPart);
 
         // A new part starts on the head. It reaches its own place as the chain shifts on later
         // ticks.
-        temp.transform.position = this.gameObject.transform.position;
+        newBodyPart.transform.position = this.gameObject.transform.position;
 
-        if (!Snake.Contains(temp))
+        if (!Snake.Contains(newBodyPart))
         {
-            Snake.Add(temp);
+            Snake.Add(newBodyPart);
         }
     }
     void UpdateSnake()
