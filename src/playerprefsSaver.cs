@@ -72,7 +72,7 @@ public class playerprefsSaver : MonoBehaviour
 	public void playerprefsSave()
 	{
         // Each entry, including the empty one before a leading '/', gets a "1" flag, so "Trofeeen"
-        // itself can be set to "1" before line 681 overwrites it.
+        // itself can be set to "1" before the SetString below overwrites it.
         trofee = Trofeeen.Split('/');
 		for(int x = 0; x < trofee.Length; x++)
 		{

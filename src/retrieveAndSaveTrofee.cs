@@ -35,7 +35,7 @@ public class retrieveAndSaveTrofee : MonoBehaviour
     }
 
     /// <summary>
-    /// The save data. saves playerprefs (trofeesString) plus the trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt> playerprefs is on to the destined playerpr3fs key(trofeesString). sets the new playerpreAfs value.
+    /// The save data. saves playerprefs (trofeesString) plus the trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt> playerprefs is on to the destined playerprefs key(trofeesString). sets the new playerprefs value.
     /// </summary>
     public void saveData()
     {

@@ -35,7 +35,7 @@ public class saveRetrievedTrofeesToPlayerprefs : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The start. saves playerprefs (trofeesString) plus the trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt> playerprefs is on to the destined playerpr3fs key(trofeesString). sets the new playerpreAfs value.
+	/// The start. saves playerprefs (trofeesString) plus the trofeeNumberHolder.GetComponent<replaceImageOnPlayerprefsInt> playerprefs is on to the destined playerprefs key(trofeesString). sets the new playerprefs value.
 	/// </summary>
 	void Start()
 	{
